@@ -18,8 +18,7 @@ public class CFScript : MonoBehaviour {
 		animator.SetBool("B", false);
 		animator.SetBool("C", false);
 		if (CFInput.GetKeyDown (KeyCode.A)) {
-			// Only CompareStringScript sees this value; the beat and kitchen scorers read their
-			// own resultText.
+			// Every round, plain, beat or kitchen, reads the press from CompareStringScript.
 			CompareStringScript.resultText = "A";
 			this.gameObject.SetActive(false);
 			animator.SetBool("A", true);

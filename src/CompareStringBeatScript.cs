@@ -35,8 +35,8 @@ public class CompareStringBeatScript : MonoBehaviour {
 			}
 			CF.gameObject.SetActive (true);
 		} 
-		if (resultText != null) {
-			if (mText.Equals (resultText)) {
+		if (CompareStringScript.resultText != null) {
+			if (mText.Equals (CompareStringScript.resultText)) {
 				score += 10;
 				audio1.Play ();
 
@@ -46,7 +46,7 @@ public class CompareStringBeatScript : MonoBehaviour {
 			}
 
 			// Cleared so one press is scored once, not every frame.
-			resultText = null;
+			CompareStringScript.resultText = null;
 		}
 		if (score < 0) {
 			score = 0;

@@ -37,8 +37,8 @@ public class CompareStringKitchen : MonoBehaviour {
 			}
 			CF.gameObject.SetActive (true);
 		} 
-		if (resultText != null) {
-			if (mText.Equals (resultText)) {
+		if (CompareStringScript.resultText != null) {
+			if (mText.Equals (CompareStringScript.resultText)) {
 				// A maps to obj1, B to obj2, C to obj3.
 				if (mText.Equals ("A")) {
 					Instantiate(obj1, target.transform.position, target.transform.localRotation);
@@ -54,7 +54,7 @@ public class CompareStringKitchen : MonoBehaviour {
 				audio2.Play ();
 			}
 			
-			resultText = null;
+			CompareStringScript.resultText = null;
 		}
 		// Clamped after both penalties so the shown score is never negative.
 		if (score < 0) {

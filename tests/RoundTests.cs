@@ -32,4 +32,56 @@ public class RoundTests : Level {
 		Assert.True (finish.activeSelf);
 		Assert.True (round == null);
 	}
+
+	[Fact]
+	public void BeatRoundScoresThePanelsPresses () {
+		RoundLevel ();
+		round.AddComponent<CompareStringBeatScript> ().CF = panel;
+		Engine.Frame (0f);
+		Assert.Matches ("^Press : [ABC]$", round.GetComponent<GUIText> ().text);
+		Engine.Frame (0f, Prompt ());
+		Assert.Equal (10, CompareStringBeatScript.score);
+		Assert.True (Sound (0).isPlaying);
+		Assert.Null (CompareStringScript.resultText);
+		Engine.Frame (3f);
+		Engine.Frame (0f, Wrong ());
+		Assert.Equal (0, CompareStringBeatScript.score);
+		Assert.True (Sound (1).isPlaying);
+	}
+
+	[Fact]
+	public void KitchenRoundSpawnsTheLettersObjectForEachHitUntilTheLevelIsFinished () {
+		RoundLevel ();
+		var kitchen = round.AddComponent<CompareStringKitchen> ();
+		kitchen.CF = panel;
+		kitchen.target = new GameObject ("Target");
+		kitchen.target.transform.position = new Vector3 (1, 2, 3);
+		var dishes = new[] { "obj1", "obj2", "obj3" }.Select (name => new GameObject (name) { tag = "Dish" }).ToArray ();
+		kitchen.obj1 = dishes[0];
+		kitchen.obj2 = dishes[1];
+		kitchen.obj3 = dishes[2];
+		var finish = Hidden ("GameFinish");
+		var score = new GameObject ("Score");
+		var text = score.AddComponent<GUIText> ();
+		var scoreKitchen = score.AddComponent<ScoreKitchen> ();
+		scoreKitchen.GameFinishGO = finish;
+		scoreKitchen.TextGO = round;
+		Engine.Frame (0f);
+		Assert.Matches ("^Press\n[ABC]$", round.GetComponent<GUIText> ().text);
+		Engine.Frame (0f, Wrong ());
+		Assert.True (Sound (1).isPlaying);
+		Assert.Equal ("Score\n0", text.text);
+		Assert.Equal (3, GameObject.FindGameObjectsWithTag ("Dish").Length);
+		for (int n = 1; n <= 10; n++) {
+			Engine.Frame (3f);
+			var key = Prompt ();
+			Engine.Frame (0f, key);
+			var spawned = GameObject.FindGameObjectsWithTag ("Dish");
+			Assert.Equal (3 + n, spawned.Length);
+			Assert.Equal ("obj" + (key - KeyCode.A + 1) + "(Clone)", spawned.Last ().name);
+			Assert.Equal (2f, spawned.Last ().transform.position.y);
+		}
+		Assert.Equal ("Score\n100", text.text);
+		Assert.True (finish.activeSelf);
+	}
 }
