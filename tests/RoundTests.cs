@@ -34,6 +34,42 @@ public class RoundTests : Level {
 	}
 
 	[Fact]
+	public void LetterRoundTakesTenForAWrongOrUnansweredRoundButNeverGoesBelowZero () {
+		RoundLevel ();
+		round.AddComponent<CompareStringScript> ().CF = panel;
+		Engine.Frame (0f);
+		Engine.Frame (0f, Wrong ());
+		Assert.Equal (0, CompareStringScript.score);
+		Assert.True (Sound (1).isPlaying);
+		Assert.False (Sound (0).isPlaying);
+		Engine.Frame (3f);
+		Engine.Frame (0f);
+		Assert.DoesNotContain (true, new[] { "A", "B", "C" }.Select (player.GetComponent<Animator> ().GetBool));
+		Engine.Frame (0f, Prompt ());
+		Engine.Frame (3f);
+		Engine.Frame (0f, Prompt ());
+		Assert.Equal (20, CompareStringScript.score);
+		Engine.Frame (3f);
+		Engine.Frame (3f);
+		Assert.Equal (10, CompareStringScript.score);
+	}
+
+	[Fact]
+	public void AHundredInGetOutLoadsGameOver () {
+		Application.LoadLevel ("GetOut");
+		var finish = Hidden ("GameFinish");
+		var score = new GameObject ("Score");
+		score.AddComponent<GUIText> ();
+		var scoreScript = score.AddComponent<ScoreScript> ();
+		scoreScript.GameFinishGO = finish;
+		scoreScript.TextGO = new GameObject ("Text");
+		CompareStringScript.score = 100;
+		Engine.Frame (0f);
+		Assert.Equal ("GameOver", Application.loadedLevelName);
+		Assert.False (finish.activeSelf);
+	}
+
+	[Fact]
 	public void BeatRoundScoresThePanelsPresses () {
 		RoundLevel ();
 		round.AddComponent<CompareStringBeatScript> ().CF = panel;
@@ -83,5 +119,28 @@ public class RoundTests : Level {
 		}
 		Assert.Equal ("Score\n100", text.text);
 		Assert.True (finish.activeSelf);
+	}
+
+	[Fact]
+	public void CageOpensAtAHundredAndStaysOpen () {
+		var cage = new GameObject ("Cage");
+		var text = cage.AddComponent<GUIText> ();
+		var exit = cage.AddComponent<CageExitScript> ();
+		exit.cam2 = new GameObject ("Camera2").AddComponent<Camera> ();
+		exit.cam2.enabled = false;
+		exit.cute = new GameObject ("Cute");
+		exit.target = Hidden ("Target");
+		CompareStringScript.score = 90;
+		Engine.Frame (0f);
+		Assert.Equal ("Score\n90", text.text);
+		Assert.False (exit.target.activeSelf);
+		CompareStringScript.score = 100;
+		Engine.Frame (0f);
+		CompareStringScript.score = 0;
+		Engine.Frame (0f);
+		Assert.Equal ("", text.text);
+		Assert.True (exit.cam2.enabled);
+		Assert.False (exit.cute.activeSelf);
+		Assert.True (exit.target.activeSelf);
 	}
 }
