@@ -28,15 +28,13 @@ public class CounterScript : MonoBehaviour {
 			timeCount -= Time.deltaTime;
 			mMin = (timeCount / 60);
 			mSec = timeCount % 60;
-			minStr = "" + mMin;
+			minStr = "" + (int) mMin;
 			secStr = "" + mSec;
-			// A dot at index 1 means seconds below 10, so a zero is padded: 7.3 shows as ":07".
-			if(secStr.Substring(1,1).Equals(".")){
-				// Only the first digit of the minutes is shown; 95 seconds gives 1.58 and shows
-				// "1".
-				guiText.text = "Timer\n" + minStr.Substring (0, 1) + ":0" + secStr.Substring (0, 1);
+			// Seconds below 10 get a padded zero: 7.3 shows as ":07".
+			if(mSec < 10){
+				guiText.text = "Timer\n" + minStr + ":0" + secStr.Substring (0, 1);
 			}else{
-				guiText.text = "Timer\n" + minStr.Substring (0, 1) + ":" + secStr.Substring (0, 2);
+				guiText.text = "Timer\n" + minStr + ":" + secStr.Substring (0, 2);
 			}
 		}
 

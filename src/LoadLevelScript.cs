@@ -11,7 +11,8 @@ public class LoadLevelScript : MonoBehaviour {
 	void Update () {
 		if (mTimer > 0) {
 			mTimer -= Time.deltaTime;
-		} else if(mTimer <= 0 || Input.GetMouseButtonDown(0)){
+		}
+		if(mTimer <= 0 || Input.GetMouseButtonDown(0)){
 			Application.LoadLevel (levelName);
 		}
 	}
