@@ -14,7 +14,7 @@ public class CFMoveScript : MonoBehaviour {
 		// Start assumes an object tagged Player exists in the scene; otherwise Update throws.
 		Player = GameObject.FindGameObjectWithTag ("Player");
 
-		animator = (Player).GetComponent<Animator> ();
+		animator = Player.GetComponent<Animator> ();
 	}
 	
 	// Update is called once per frame

@@ -9,7 +9,7 @@ public class CFScript : MonoBehaviour {
 	Animator animator;
 	
 	void Start () {
-		animator = (Player).GetComponent<Animator> ();
+		animator = Player.GetComponent<Animator> ();
 	}
 	
 	void Update () {
